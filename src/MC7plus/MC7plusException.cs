@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace Siemens.Welrator.Lang.CodeGenPlus.DOLInternal.MC7plus
 {
@@ -9,6 +10,10 @@ namespace Siemens.Welrator.Lang.CodeGenPlus.DOLInternal.MC7plus
   public class MC7plusException : Exception
   {
     public MC7plusException(string msg) : base(msg)
+    {
+    }
+
+    protected MC7plusException(SerializationInfo info, StreamingContext context) : base(info, context)
     {
     }
   }

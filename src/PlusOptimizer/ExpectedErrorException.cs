@@ -39,6 +39,11 @@ namespace Siemens.Welrator.Lang.CodeGenPlus.DOLInternal.PlusOptimizer
       m_Reason = reason;
       Parameters = parameters;
     }
+    protected ExpectedErrorException(SerializationInfo info, StreamingContext context) : base(info, context)
+    {
+      m_Kind = (Kind)info.GetValue("Kind", typeof(Kind));
+      m_Reason = info.GetString("Reason");
+    }
     /// <summary>
     /// Only Kind and Reason are added here, and Parameters is not.
     /// </summary>
