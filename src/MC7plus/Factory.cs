@@ -1,0 +1,22 @@
+using System.IO;
+
+namespace Siemens.Welrator.Lang.CodeGenPlus.DOLInternal.MC7plus
+{
+  public class Factory
+  {
+    public IMC7plusDataAddressEncoder CreateDataAddressEncoder()
+    {
+      return new MC7plusDataAddressEncoder();
+    }
+
+    public IMC7plusBinaryWriter CreateMC7plusBinaryWriter(Stream codeOutput, IImmediateLongTable immLongOutput)
+    {
+      return new MC7plusBinaryWriter(codeOutput, immLongOutput);
+    }
+
+    public IImmediateLongTable CreateImmediateLongTable()
+    {
+      return new ImmediateLongTable();
+    }
+  }
+}
