@@ -18,5 +18,10 @@ namespace Siemens.Welrator.Lang.CodeGenPlus.DOLInternal.MC7plus
     {
       return new ImmediateLongTable();
     }
+
+    public IMC7plusUsedLanguageLevelDetector CreateMc7PlusUsedLanguageLevelDetector()
+    {
+      return new MC7plusUsedLanguageLevelDetector();
+    }
   }
 }
