@@ -23,5 +23,25 @@ namespace Siemens.Welrator.Lang.CodeGenPlus.DOLInternal.MC7plus
     {
       return new MC7plusUsedLanguageLevelDetector();
     }
+
+    public CrcStream CreateCrcStream(Stream dataOutput, uint startValue)
+    {
+      return new Crc32Stream(dataOutput, startValue);
+    }
+
+    public CsiStream CreateCsiStream(Stream dataOutput, object publicId, object targetId, int csiMode, byte[] mac)
+    {
+      return new CsiFileStream(dataOutput, publicId, targetId, csiMode, mac);
+    }
+
+    public ICsiVerifier CreateCsiVerifier()
+    {
+      return new CsiVerifier();
+    }
+
+    public IMacCalculator CreateMacCalculator()
+    {
+      return new MacCalculator();
+    }
   }
 }
