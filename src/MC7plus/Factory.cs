@@ -2,8 +2,13 @@ using System.IO;
 
 namespace Siemens.Welrator.Lang.CodeGenPlus.DOLInternal.MC7plus
 {
-  public class Factory
+  public class Factory : IFactory
   {
+    public IOptimizationInfo CreateOptimizationInfo(byte v1, byte v2, byte v3, byte v4)
+    {
+      return new OptimizationInfo(v1, v2, v3, v4);
+    }
+
     public IMC7plusDataAddressEncoder CreateDataAddressEncoder()
     {
       return new MC7plusDataAddressEncoder();
