@@ -4,6 +4,8 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using Xunit;
 
+#pragma warning disable SYSLIB0050, SYSLIB0051 // the [Serializable] contract is what is tested
+
 namespace Tests
 {
   public class ExceptionTests
@@ -19,10 +21,8 @@ namespace Tests
     {
       var original = new ExpectedErrorException(ExpectedErrorException.Kind.INFO, "why");
       var info = new SerializationInfo(typeof(ExpectedErrorException), new FormatterConverter());
-      var context = new StreamingContext(StreamingContextStates.All);
-#pragma warning disable SYSLIB0051
+      var context = default(StreamingContext);
       original.GetObjectData(info, context);
-#pragma warning restore SYSLIB0051
 
       var copy = (ExpectedErrorException)Activator.CreateInstance(typeof(ExpectedErrorException),
         BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { info, context }, null);
