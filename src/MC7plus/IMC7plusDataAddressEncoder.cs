@@ -1,3 +1,5 @@
+using Siemens.Welrator.Lang.CodeGenPlus.DOLExternal.MC7plus;
+
 namespace Siemens.Welrator.Lang.CodeGenPlus.DOLInternal.MC7plus
 {
   /// <summary>
@@ -11,6 +13,6 @@ namespace Siemens.Welrator.Lang.CodeGenPlus.DOLInternal.MC7plus
     /// </summary>
     /// <param name="area">Area where TIS data is located.</param>
     /// <returns>A new data address encoder with support for Temporary Internal Storage.</returns>
-    IMC7plusDataAddressEncoder AsTis(Siemens.Welrator.Lang.CodeGenPlus.DOLExternal.MC7plus.Area area);
+    IMC7plusDataAddressEncoder AsTis(Area area);
   }
 }
