@@ -7,7 +7,7 @@ namespace Siemens.Welrator.Lang.CodeGenPlus.DOLInternal.MC7plus
   public interface IMC7plusUsedLanguageLevelDetector : IMC7plusExchange2
   {
     /// <summary>
-    /// Gives highest language level of used instructions depending on the calls of <c>IMC7plusEchange</c> of this instance.
+    /// Gives highest language level of used instructions depending on the calls of <c>IMC7plusExchange2</c> of this instance.
     /// </summary>
     int HighestLanguageLevel { get; }
   }
